@@ -1,27 +1,25 @@
 /*
- * Does the game's part: loads the mod from the repo's folder, runs its startup classes, shows its
- * settings screen on the console and saves it, then prints the escape interval of a few pawns.
+ * Does the game's part: loads the mod, starts it, shows its settings screen and asks for intervals.
  */
 using System;
-using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
 using RimWorld;
 using Verse;
 
-var mod = new CustomPrisonBreakInterval.Mod(new ModContentPack(Path.Combine(AppContext.BaseDirectory, "../../../..")));
+var mod = new CustomPrisonBreakInterval.Mod(new ModContentPack(AppContext.BaseDirectory + "../../../.."));
 foreach (Type type in mod.GetType().Assembly.GetTypes())
 {
     if (type.IsDefined(typeof(StaticConstructorOnStartup), false))
         RuntimeHelpers.RunClassConstructor(type.TypeHandle);
 }
 
-Console.WriteLine("== " + mod.SettingsCategory() + " ==");
-mod.DoSettingsWindowContents(new UnityEngine.Rect());
+Console.WriteLine(mod.SettingsCategory());
+mod.DoSettingsWindowContents(default);
 mod.WriteSettings();
 
-foreach ((string name, Pawn pawn) in new[] { ("Living prisoner", new Pawn { IsPrisoner = true }), ("Dead prisoner", new Pawn { IsPrisoner = true, Dead = true }), ("Colonist", new Pawn()) })
+foreach (Pawn pawn in new Pawn[] { new() { IsPrisoner = true }, new() { IsPrisoner = true, Dead = true }, new() })
 {
     var sb = new StringBuilder();
-    Console.WriteLine($"\n{name}: {PrisonBreakUtility.InitiatePrisonBreakMtbDays(pawn, sb)} days\n{sb}");
+    Console.WriteLine($"\nPrisoner {pawn.IsPrisoner}, dead {pawn.Dead}: {PrisonBreakUtility.InitiatePrisonBreakMtbDays(pawn, sb)} days\n{sb}");
 }

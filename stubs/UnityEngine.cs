@@ -1,0 +1,6 @@
+/*
+ * Stand-in for the game's UnityEngine.
+ */
+namespace UnityEngine;
+
+public struct Rect { }
